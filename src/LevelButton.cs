@@ -24,9 +24,9 @@ public class LevelButton : MonoBehaviour
 
 	void LoadButtonState()
 	{
-		// A missing key reads as 0, so a level stays locked until LevelComplete stores 1. Other
-		// values also leave it locked.
-		int val = PlayerPrefs.GetInt(levelNumPrefs,0);
+		// A missing key reads as 0, so a level stays locked until LevelComplete stores 1, except
+		// the first level, key "1", which is open from the start. Other values also leave it locked.
+		int val = PlayerPrefs.GetInt(levelNumPrefs,levelNumPrefs == "1" ? 1 : 0);
 		
 		if(val == 0)
 		{
