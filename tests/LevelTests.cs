@@ -19,6 +19,8 @@ public class LevelTests
         Assert.Contains("shown GameOverCanvas", shown);
         Assert.Null(GameObject.Find("PauseButton"));
         Assert.Equal(0, Time.timeScale);
+        // With this seed a fall's game over shows an ad (ArenaTests); running out of time shows none.
+        Assert.DoesNotContain(game.Lines, l => l.StartsWith("ad:"));
     }
 
     [Fact]
