@@ -33,8 +33,7 @@ namespace Example
         // A thin trigger across the track at the camera, behind the ball, that the track pieces leave.
         static GameObject Spawner(string name, GameObject cam)
         {
-            GameObject go = Box(name, new Vector3(0, 0, -8), new Vector3(20, 40, 1), trigger: true, parent: cam.transform);
-            return go;
+            return Box(name, new Vector3(0, 0, -8), new Vector3(20, 40, 1), trigger: true, parent: cam.transform);
         }
 
         static void EndlessRoll()

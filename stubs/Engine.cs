@@ -18,7 +18,8 @@ namespace UnityEngine
         public static Action<string> Output = Console.WriteLine;
         // The host's scene builders, by the names the scripts load.
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-        public static bool building, quit;
+        public static bool quit;
+        internal static bool building;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Invocation> invokes = new List<Invocation>();

@@ -19,12 +19,13 @@ public class ArenaTests
         Assert.NotNull(GameObject.FindGameObjectWithTag("Enemy"));
         var movement = Game.Get<BallMovementArena>("Ball");
         while (movement.enabled) game.Do("wait 0.1");
+        string score = game.Show().Single(l => l.StartsWith("text ScoreText: ")).Substring(16);
         Assert.Contains("sound DestroySound plays", game.Lines);
         Assert.Equal(Vector3.zero, Game.Get<Rigidbody>("Ball").velocity);
         Assert.DoesNotContain("shown GameOverCanvas", game.Show());
         game.Do("wait 1");
         shown = game.Show();
-        string score = shown.Single(l => l.StartsWith("text ScoreText: ")).Substring(16);
+        Assert.Contains("text ScoreText: " + score, shown);
         Assert.Contains("shown GameOverCanvas", shown);
         Assert.Contains("text HighScoreText: " + score, shown);
         Assert.Equal(int.Parse(score), PlayerPrefs.GetInt("highscoremg4"));
