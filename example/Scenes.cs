@@ -116,8 +116,9 @@ namespace Example
 
         static void GameMode()
         {
-            Obj("GameModeManager").AddComponent<GameModeManager>();
+            // The button's MusicManager starts first, so the music exists when GameModeManager looks it up.
             MusicButton();
+            Obj("GameModeManager").AddComponent<GameModeManager>();
         }
 
         static void LevelSelect()
