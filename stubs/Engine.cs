@@ -132,18 +132,17 @@ namespace UnityEngine
         }
 
         // Calls a message by name, public or private, if the script has it.
-        internal static object Call(MonoBehaviour mb, string method, params object[] args)
+        internal static void Call(MonoBehaviour mb, string method, params object[] args)
         {
             var key = (mb.GetType(), method);
             MethodInfo m;
             if (!methods.TryGetValue(key, out m))
                 methods[key] = m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null || m.GetParameters().Length != args.Length) return null;
-            try { return m.Invoke(mb, args); }
+            if (m == null || m.GetParameters().Length != args.Length) return;
+            try { m.Invoke(mb, args); }
             catch (TargetInvocationException e)
             {
                 Print("error in " + mb.GetType().Name + "." + method + ": " + e.InnerException.Message);
-                return null;
             }
         }
 

@@ -50,12 +50,9 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t)
         {
             if (t > 0) { Engine.Schedule(null, null, t, -1, () => Destroy(obj)); return; }
-            if (obj is GameObject go)
-            {
-                go.transform.SetParent(null);
-                foreach (GameObject g in go.Subtree()) { g.destroyed = true; Engine.objects.Remove(g); }
-            }
-            else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+            GameObject go = (GameObject)obj;
+            go.transform.SetParent(null);
+            foreach (GameObject g in go.Subtree()) { g.destroyed = true; Engine.objects.Remove(g); }
         }
 
         public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
@@ -96,7 +93,6 @@ namespace UnityEngine
             T c = new T();
             c.gameObject = this;
             components.Add(c);
-            if (activeInHierarchy && !prefab && !Engine.building) Engine.Activate(this);
             return c;
         }
 
@@ -246,8 +242,6 @@ namespace UnityEngine
             position = point + q * (position - point);
             rotation = q * rotation;
         }
-
-        internal override Component Clone() { throw new InvalidOperationException("a transform is copied with its object"); }
     }
 
     public class RectTransform : Transform
