@@ -51,7 +51,6 @@ namespace Example
 
             OrbitAround orbit = Box("Obstacle", new Vector3(7, 2, 12), new Vector3(1, 1, 1)).AddComponent<OrbitAround>();
             orbit.radius = 2;
-            orbit.offsetIsCenter = false;
 
             LevelComplete complete = Box("Finish", new Vector3(0, 0.5f, 35), new Vector3(10, 1, 1), trigger: true).AddComponent<LevelComplete>();
             complete.levelCompleteCanvas = Ui("LevelCompleteCanvas", null, false);

@@ -11,10 +11,10 @@ public class OrbitAround : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        //if offset = center, set offset to be same as the gameobject's position
+        //if offset = center, the gameobject's own position (initPos) is the centre, so no offset is added
         if (offsetIsCenter)
         {
-            offset = transform.position;
+            offset = Vector3.zero;
         }
         initPos = transform.position;
 	}
