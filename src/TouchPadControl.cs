@@ -31,10 +31,8 @@ public class TouchPadControl : MonoBehaviour, IPointerDownHandler, IDragHandler,
     //when the touchpad has been dragged
     public void OnDrag(PointerEventData data)
     {
-		Vector2 pos = data.position;
-		Vector2 temp = pos - origin;
         // The offset is not normalized, so its size grows with drag distance in pixels.
-        direction = temp;
+        direction = data.position - origin;
 	}
     
     //when the touchpad has been released
