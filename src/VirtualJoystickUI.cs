@@ -63,10 +63,9 @@ public class VirtualJoystickUI : MonoBehaviour, IPointerDownHandler, IDragHandle
                                       Mathf.Clamp(pointerPosition.y, downBound, upBound));
         
         transform.position = pointerPosition;
-        Vector2 temp = pointerPosition - origin;
         // Normalizing makes any drag off centre a full-strength direction. A pointer exactly on
         // the origin gives zero.
-        direction = temp.normalized;
+        direction = (pointerPosition - origin).normalized;
     }
 
     //when the joystick is released
