@@ -46,8 +46,7 @@ public class LevelButton : MonoBehaviour
 		if(unlocked)
 		{
 			// Key "3" loads the scene "Level3".
-			string levelNum = "Level" + levelNumPrefs;
-			Application.LoadLevel(levelNum);
+			Application.LoadLevel("Level" + levelNumPrefs);
 		}
 	}
 
